@@ -24,13 +24,17 @@ public sealed class Site : IDisposable
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         Root = new Uri($"http://127.0.0.1:{port}/");
-        server = Process.Start(new ProcessStartInfo("bash", $"{Path.Combine(repo, "start.sh")} {port} {Folder}") { RedirectStandardOutput = true })!;
+        server = Process.Start("bash", $"{Path.Combine(repo, "start.sh")} {port} {Folder}")!;
         using var client = Client();
-        for (var until = DateTime.Now.AddMinutes(3); ; Thread.Sleep(500))
-        {
-            try { if (client.GetAsync("AboutUs.aspx").Result.IsSuccessStatusCode) break; }
-            catch (AggregateException) when (DateTime.Now < until) { }
-        }
+        for (var until = DateTime.Now.AddMinutes(3); !Answers(client); Thread.Sleep(500))
+            if (DateTime.Now > until)
+                throw new TimeoutException("The site did not answer on " + Root);
+    }
+
+    private static bool Answers(HttpClient client)
+    {
+        try { return client.GetAsync("AboutUs.aspx").Result.IsSuccessStatusCode; }
+        catch (AggregateException) { return false; }
     }
 
     private static void Copy(string from, string to)
