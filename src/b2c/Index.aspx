@@ -20,11 +20,6 @@
 <head><meta charset="utf-8" /><title><%= WebName %></title></head>
 <body>
     <ul>
-    <% foreach (DataRow row in dtClass.Rows) { %>
-        <li><a href="Index.aspx?PageId=<%= row["Id"] %>"><%= row["Name"] %></a></li>
-    <% } %>
-    </ul>
-    <ul>
     <% foreach (var node in tool.GetNodeListByAttributeValue("PageId", PageId).Where(n => n.Attributes["AuditState"].Value == "1").OrderBy(n => int.Parse(n.Attributes["Sort"].Value))) { %>
         <li style="background-color:<%= node.Attributes["Color"].Value %>"><a href="<%= node.Attributes["Url"].Value %>" style="color:<%= node.Attributes["FontColor"].Value %>"><img src="<%= node.Attributes["Logo"].Value %>" alt="" /><%= node.Attributes["WebName"].Value %></a></li>
     <% } %>
