@@ -57,9 +57,11 @@ public class AdminPagesTests(Site site)
         var admin = await site.Admin();
         const string shops = "b2c/Index.aspx?PageId=7c3e9a10-2b4d-4f6a-8e1c-000000000013";
         Assert.Contains("alert('添加成功');window.location.href='b2cWebUrlList.aspx';", await Click(admin, "Manager/b2cWebUrlEdit.aspx",
-            ("txtWebName", "苏宁易购"), ("txtWebUrl", "www.suning.com"), ("txtContent", "家电网上商城"), ("ddlClass", "7c3e9a10-2b4d-4f6a-8e1c-000000000013"),
+            ("txtWebName", "苏宁易购"), ("txtWebUrl", "https://www.suning.com/%E5%AE%B6%E7%94%B5/"), ("txtContent", "家电网上商城"), ("ddlClass", "7c3e9a10-2b4d-4f6a-8e1c-000000000013"),
             ("txtLogo", "http://www.suning.com/logo.gif"), ("txtTags", "家电"), ("txtQQ", "10004"), ("txtSort", "5"), ("btnEdit", "保存")));
-        string id = (string)XDocument.Load(DataFile("b2cWebUrl.xml")).Root!.Elements().Single(n => (string?)n.Attribute("WebName") == "苏宁易购").Attribute("Id")!;
+        var shop = XDocument.Load(DataFile("b2cWebUrl.xml")).Root!.Elements().Single(n => (string?)n.Attribute("WebName") == "苏宁易购");
+        Assert.Equal("https://www.suning.com/%E5%AE%B6%E7%94%B5", (string)shop.Attribute("Url")!);
+        string id = (string)shop.Attribute("Id")!;
         Assert.DoesNotContain("苏宁易购", await admin.GetStringAsync(shops));
 
         Assert.Contains("alert('编辑成功');", await Click(admin, "Manager/b2cWebUrlEdit.aspx?Id=" + id, ("rdolstAuditState", "1"), ("btnEdit", "保存")));

@@ -25,6 +25,13 @@ public class PublicPagesTests(Site site)
             (string)shop.Attribute("Sort")!, (string)shop.Attribute("Color")!, (string)shop.Attribute("FontColor")!));
     }
 
+    [Fact]
+    public async Task AnHttpsAddressWithPercentEscapesIsSavedAsGiven()
+    {
+        Assert.Contains("alert('提交成功，等待管理员审核');", await Submit("亚马逊", "https://www.amazon.cn/%E5%9B%BE%E4%B9%A6/", "12345"));
+        Assert.Contains("Url=\"https://www.amazon.cn/%E5%9B%BE%E4%B9%A6\"", File.ReadAllText(Shops));
+    }
+
     [Theory]
     [InlineData("", "www.example.cn", "12345", "请输入网站名称")]
     [InlineData("京东", "www.jd.com", "12345", "该网址已经提交过")]

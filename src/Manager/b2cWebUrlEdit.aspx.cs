@@ -145,7 +145,7 @@ namespace Cyvotia.Manager
         /// <returns></returns>
         private string GetUrlFormat(string sUrl)
         {
-            if (!sUrl.ToLower().StartsWith("http://"))
+            if (!sUrl.ToLower().StartsWith("http://") && !sUrl.ToLower().StartsWith("https://"))
                 sUrl = "http://" + sUrl;
             if (sUrl.EndsWith("/"))
                 sUrl = sUrl.Substring(0, sUrl.Length - 1);
@@ -161,7 +161,7 @@ namespace Cyvotia.Manager
             DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.B2CWEBURLPATH);
             if (dt.Tables.Count > 0)
             {
-                dt.Tables[0].DefaultView.RowFilter = "Url like '%" + sUrl.Replace("'", "''") + "%'";
+                dt.Tables[0].DefaultView.RowFilter = "Url = '" + sUrl.Replace("'", "''") + "'";
                 DataTable dv = dt.Tables[0].DefaultView.ToTable();
                 if (dv.Rows.Count > 0)
                     return true;

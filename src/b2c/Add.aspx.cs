@@ -37,7 +37,7 @@ namespace Cyvotia.b2c
         /// <returns></returns>
         private string GetUrlFormat(string sUrl)
         {
-            if (!sUrl.ToLower().StartsWith("http://"))
+            if (!sUrl.ToLower().StartsWith("http://") && !sUrl.ToLower().StartsWith("https://"))
                 sUrl = "http://" + sUrl;
             if (sUrl.EndsWith("/"))
                 sUrl = sUrl.Substring(0, sUrl.Length - 1);
@@ -53,7 +53,7 @@ namespace Cyvotia.b2c
             DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.B2CWEBURLPATH);
             if (dt.Tables.Count > 0)
             {
-                dt.Tables[0].DefaultView.RowFilter = "Url like '%" + sUrl.Replace("'", "''") + "%'";
+                dt.Tables[0].DefaultView.RowFilter = "Url = '" + sUrl.Replace("'", "''") + "'";
                 DataTable dv = dt.Tables[0].DefaultView.ToTable();
                 if (dv.Rows.Count > 0)
                     return true;
