@@ -1,19 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Cyvotia.baseHtml" %>
 <%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="Cyvotia" %>
-<script runat="server">
-    /// <summary>
-    /// 数据文件按Sort排序后的表，无数据时为空表
-    /// </summary>
-    DataTable SortedTable(string sPath)
-    {
-        DataSet dt = XmlTools.XmlDocumentationDataSet(sPath);
-        if (dt.Tables.Count == 0)
-            return new DataTable();
-        dt.Tables[0].DefaultView.Sort = "Sort ASC";
-        return dt.Tables[0].DefaultView.ToTable();
-    }
-</script>
 <%
     DataTable dtClass = SortedTable(XmlPath.WEBCLASSPATH);
     string PageId = Request["PageId"];

@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Data;
 namespace Cyvotia
 {
     /// <summary>
@@ -12,6 +13,17 @@ namespace Cyvotia
         protected string WebName
         {
             get { return ConfigurationManager.AppSettings["WebName"]; }
+        }
+        /// <summary>
+        /// 数据文件按Sort排序后的表，无数据时为空表
+        /// </summary>
+        protected DataTable SortedTable(string sPath)
+        {
+            DataSet dt = XmlTools.XmlDocumentationDataSet(sPath);
+            if (dt.Tables.Count == 0)
+                return new DataTable();
+            dt.Tables[0].DefaultView.Sort = "Sort ASC";
+            return dt.Tables[0].DefaultView.ToTable();
         }
     }
 }

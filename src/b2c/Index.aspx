@@ -3,13 +3,7 @@
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="Cyvotia" %>
 <%
-    DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.WEBCLASSPATH);
-    DataTable dtClass = new DataTable();
-    if (dt.Tables.Count > 0)
-    {
-        dt.Tables[0].DefaultView.Sort = "Sort ASC";
-        dtClass = dt.Tables[0].DefaultView.ToTable();
-    }
+    DataTable dtClass = SortedTable(XmlPath.WEBCLASSPATH);
     string PageId = Request["PageId"];
     if (string.IsNullOrEmpty(PageId) && dtClass.Rows.Count > 0)
         PageId = dtClass.Rows[0]["Id"].ToString();
