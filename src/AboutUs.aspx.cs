@@ -53,7 +53,7 @@ namespace Cyvotia
         }
         private void BindAboutUs()
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.ABOUTUSPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.ABOUTUSPATH);
             if (dt.Tables.Count > 0)
             {
                 dt.Tables[0].DefaultView.Sort = "Sort ASC";

@@ -12,7 +12,7 @@ namespace Cyvotia
         /// </summary>
         /// <param name="sPath">数据文件的虚拟路径</param>
         /// <returns></returns>
-        public static DataSet XmlDocumentationDataSet(string sPath)
+        public static DataSet XmlFileToDataSet(string sPath)
         {
             DataSet ds = new DataSet();
             string sFilePath = HttpContext.Current.Server.MapPath(sPath);

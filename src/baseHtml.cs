@@ -19,7 +19,7 @@ namespace Cyvotia
         /// </summary>
         protected DataTable SortedTable(string sPath)
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(sPath);
+            DataSet dt = XmlTools.XmlFileToDataSet(sPath);
             if (dt.Tables.Count == 0)
                 return new DataTable();
             dt.Tables[0].DefaultView.Sort = "Sort ASC";

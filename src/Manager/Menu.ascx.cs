@@ -32,7 +32,7 @@ namespace Cyvotia.Manager
         /// <param name="e"></param>
         protected void btnCreateHtml_Click(object sender, EventArgs e)
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.WEBCLASSPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.WEBCLASSPATH);
             if (dt.Tables.Count > 0)
             {
                 dt.Tables[0].DefaultView.Sort = "Sort ASC";
@@ -50,7 +50,7 @@ namespace Cyvotia.Manager
                 MessageBox.Show(this.Page, "您还未添加任何网址分类");
                 return;
             }
-            DataSet dtAboutUs = XmlTools.XmlDocumentationDataSet(XmlPath.ABOUTUSPATH);
+            DataSet dtAboutUs = XmlTools.XmlFileToDataSet(XmlPath.ABOUTUSPATH);
             if (dtAboutUs.Tables.Count > 0)
             {
                 dtAboutUs.Tables[0].DefaultView.Sort = "Sort ASC";

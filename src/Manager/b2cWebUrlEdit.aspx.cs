@@ -38,7 +38,7 @@ namespace Cyvotia.Manager
         }
         private void BindData()
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.WEBCLASSPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.WEBCLASSPATH);
             if (dt.Tables.Count > 0)
             {
                 ddlClass.DataSource = dt.Tables[0];
@@ -158,7 +158,7 @@ namespace Cyvotia.Manager
         /// <returns></returns>
         private bool IsExists(string sUrl)
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.B2CWEBURLPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.B2CWEBURLPATH);
             if (dt.Tables.Count > 0)
             {
                 dt.Tables[0].DefaultView.RowFilter = "Url = '" + sUrl.Replace("'", "''") + "'";

@@ -16,7 +16,7 @@ namespace Cyvotia.Manager
         }
         private void BindData()
         {
-            DataSet dtClass = XmlTools.XmlDocumentationDataSet(XmlPath.WEBCLASSPATH);
+            DataSet dtClass = XmlTools.XmlFileToDataSet(XmlPath.WEBCLASSPATH);
             if (dtClass.Tables.Count > 0)
             {
                 foreach (DataRow row in dtClass.Tables[0].Rows)
@@ -24,7 +24,7 @@ namespace Cyvotia.Manager
                     ClassNames[row["Id"].ToString()] = row["Name"].ToString();
                 }
             }
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.B2CWEBURLPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.B2CWEBURLPATH);
             rptList.DataSource = dt.Tables.Count > 0 ? dt.Tables[0] : null;
             rptList.DataBind();
         }

@@ -20,7 +20,7 @@ namespace Cyvotia.b2c
         }
         private void BindData()
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.WEBCLASSPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.WEBCLASSPATH);
             if (dt.Tables.Count > 0)
             {
                 dt.Tables[0].DefaultView.Sort = "Sort ASC";
@@ -50,7 +50,7 @@ namespace Cyvotia.b2c
         /// <returns></returns>
         private bool IsExists(string sUrl)
         {
-            DataSet dt = XmlTools.XmlDocumentationDataSet(XmlPath.B2CWEBURLPATH);
+            DataSet dt = XmlTools.XmlFileToDataSet(XmlPath.B2CWEBURLPATH);
             if (dt.Tables.Count > 0)
             {
                 dt.Tables[0].DefaultView.RowFilter = "Url = '" + sUrl.Replace("'", "''") + "'";
