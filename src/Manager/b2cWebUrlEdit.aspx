@@ -22,7 +22,7 @@
             <asp:ListItem>white</asp:ListItem><asp:ListItem>green</asp:ListItem><asp:ListItem>blue</asp:ListItem><asp:ListItem>purple</asp:ListItem>
             <asp:ListItem>red</asp:ListItem><asp:ListItem>brown</asp:ListItem><asp:ListItem>orange</asp:ListItem>
         </asp:DropDownList><br />
-        友情链接：<asp:RadioButtonList ID="rdolst" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
+        友情链接：<asp:RadioButtonList ID="rdolstIsFriendLink" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
             <asp:ListItem Value="0" Selected="True">否</asp:ListItem>
             <asp:ListItem Value="1">是</asp:ListItem>
         </asp:RadioButtonList><br />

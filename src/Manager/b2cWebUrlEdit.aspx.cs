@@ -60,7 +60,7 @@ namespace Cyvotia.Manager
                 txtLogo.Text = node.Attributes["Logo"].Value;
                 txtTags.Text = node.Attributes["Tags"].Value;
                 txtQQ.Text = node.Attributes["QQ"].Value;
-                UIControlHelper.SetListControlSelectedValue(rdolst, node.Attributes["IsFriendLink"].Value);
+                UIControlHelper.SetListControlSelectedValue(rdolstIsFriendLink, node.Attributes["IsFriendLink"].Value);
                 UIControlHelper.SetListControlSelectedValue(rdolstAuditState, node.Attributes["AuditState"].Value);
                 UIControlHelper.SetListControlSelectedValue(ddlClass, node.Attributes["PageId"].Value);
                 UIControlHelper.SetListControlSelectedValue(ddlColor, node.Attributes["Color"].Value);
@@ -116,7 +116,7 @@ namespace Cyvotia.Manager
                 if (Id == Guid.Empty)
                 {
                     string id = System.Guid.NewGuid().ToString();
-                    if (tool.CreateUrl(id, txtWebName.Text.Trim(), GetUrlFormat(txtWebUrl.Text.Trim()), txtLogo.Text.Trim(), ddlClass.SelectedValue, txtSort.Text.Trim(), ddlColor.SelectedValue, System.DateTime.Now.ToShortDateString(), filePath, ddlFontColor.SelectedValue, txtContent.Text.Trim(), txtTags.Text.Trim(), txtQQ.Text.Trim(), rdolst.SelectedValue, "0", "0", rdolstAuditState.SelectedValue))
+                    if (tool.CreateUrl(id, txtWebName.Text.Trim(), GetUrlFormat(txtWebUrl.Text.Trim()), txtLogo.Text.Trim(), ddlClass.SelectedValue, txtSort.Text.Trim(), ddlColor.SelectedValue, System.DateTime.Now.ToShortDateString(), filePath, ddlFontColor.SelectedValue, txtContent.Text.Trim(), txtTags.Text.Trim(), txtQQ.Text.Trim(), rdolstIsFriendLink.SelectedValue, "0", "0", rdolstAuditState.SelectedValue))
                     {
                         MessageBox.ShowAndRedirect(this.Page, "添加成功", "b2cWebUrlList.aspx");
                     }
@@ -127,7 +127,7 @@ namespace Cyvotia.Manager
                 }
                 else
                 {
-                    if (tool.UpdateUrl(Id.ToString(), txtWebName.Text.Trim(), GetUrlFormat(txtWebUrl.Text.Trim()), txtLogo.Text.Trim(), ddlClass.SelectedValue, txtSort.Text.Trim(), ddlColor.SelectedValue, System.DateTime.Now.ToShortDateString(), filePath, ddlFontColor.SelectedValue, txtContent.Text.Trim(), txtTags.Text.Trim(), txtQQ.Text.Trim(), rdolst.SelectedValue, rdolstAuditState.SelectedValue))
+                    if (tool.UpdateUrl(Id.ToString(), txtWebName.Text.Trim(), GetUrlFormat(txtWebUrl.Text.Trim()), txtLogo.Text.Trim(), ddlClass.SelectedValue, txtSort.Text.Trim(), ddlColor.SelectedValue, System.DateTime.Now.ToShortDateString(), filePath, ddlFontColor.SelectedValue, txtContent.Text.Trim(), txtTags.Text.Trim(), txtQQ.Text.Trim(), rdolstIsFriendLink.SelectedValue, rdolstAuditState.SelectedValue))
                     {
                         MessageBox.ShowAndRedirect(this.Page, "编辑成功", "b2cWebUrlList.aspx");
                     }

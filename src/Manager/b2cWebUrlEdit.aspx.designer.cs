@@ -15,7 +15,7 @@ namespace Cyvotia.Manager
         protected global::System.Web.UI.WebControls.TextBox txtSort;
         protected global::System.Web.UI.WebControls.DropDownList ddlColor;
         protected global::System.Web.UI.WebControls.DropDownList ddlFontColor;
-        protected global::System.Web.UI.WebControls.RadioButtonList rdolst;
+        protected global::System.Web.UI.WebControls.RadioButtonList rdolstIsFriendLink;
         protected global::System.Web.UI.WebControls.RadioButtonList rdolstAuditState;
         protected global::System.Web.UI.WebControls.Button btnEdit;
     }

@@ -11,7 +11,7 @@
         logo网络地址：<asp:TextBox ID="txtLogo" runat="server" Text="http://" /><br />
         标签：<asp:TextBox ID="txtTags" runat="server" /><br />
         QQ：<asp:TextBox ID="txtQQ" runat="server" /><br />
-        友情链接：<asp:RadioButtonList ID="rdolst" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
+        友情链接：<asp:RadioButtonList ID="rdolstIsFriendLink" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
             <asp:ListItem Value="0" Selected="True">否</asp:ListItem>
             <asp:ListItem Value="1">是</asp:ListItem>
         </asp:RadioButtonList><br />

@@ -180,7 +180,7 @@ namespace Cyvotia.b2c
                         FontColor = "brown";
                         break;
                 }
-                if (tool.CreateUrl(id, txtWebName.Text.Trim(), GetUrlFormat(txtWebUrl.Text.Trim()), txtLogo.Text.Trim(), ddlClass.SelectedValue, "777", color, System.DateTime.Now.ToShortDateString(), filePath, FontColor, txtContent.Text.Trim(), txtTags.Text.Trim(), txtQQ.Text.Trim(), rdolst.SelectedValue, "0", "0", "0"))
+                if (tool.CreateUrl(id, txtWebName.Text.Trim(), GetUrlFormat(txtWebUrl.Text.Trim()), txtLogo.Text.Trim(), ddlClass.SelectedValue, "777", color, System.DateTime.Now.ToShortDateString(), filePath, FontColor, txtContent.Text.Trim(), txtTags.Text.Trim(), txtQQ.Text.Trim(), rdolstIsFriendLink.SelectedValue, "0", "0", "0"))
                 {
                     MessageBox.ShowAndRedirect(this.Page, "提交成功，等待管理员审核", "/");
                 }

@@ -10,7 +10,7 @@ namespace Cyvotia.b2c
         protected global::System.Web.UI.WebControls.TextBox txtLogo;
         protected global::System.Web.UI.WebControls.TextBox txtTags;
         protected global::System.Web.UI.WebControls.TextBox txtQQ;
-        protected global::System.Web.UI.WebControls.RadioButtonList rdolst;
+        protected global::System.Web.UI.WebControls.RadioButtonList rdolstIsFriendLink;
         protected global::System.Web.UI.WebControls.Button btnEdit;
     }
 }
