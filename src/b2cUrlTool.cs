@@ -66,9 +66,7 @@ namespace Cyvotia
 
         public XmlNode GetNode(string AttributeName, string AttributeValue)
         {
-            XmlNode classNode = XmlDoc.DocumentElement;
-            XmlNode tagNode = XmlTools.NodeByAttributeValue(classNode, AttributeName, AttributeValue);
-            return tagNode;
+            return XmlTools.NodeByAttributeValue(XmlDoc.DocumentElement, AttributeName, AttributeValue);
         }
         /// <summary>
         /// 根据属性值获得节点列表

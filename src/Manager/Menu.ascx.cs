@@ -90,7 +90,6 @@ namespace Cyvotia.Manager
             finally
             {
                 request.Dispose();
-                request = null;
             }
             return false;
         }
